@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Web;
 using System.Web.Hosting;
@@ -18,6 +21,28 @@ namespace jallaria.Tests
         public static readonly string Repo = FindRepo();
         public readonly string Root = Path.Combine(Path.GetTempPath(), "jallaria-" + Guid.NewGuid().ToString("N")) + "/";
         public readonly Host Host;
+
+        /// <summary>
+        /// The licence server stand-in, which the site reaches through http_proxy.
+        /// </summary>
+        private static readonly Process stub;
+
+        static Site()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            // It ends when the test process does and so closes the shell's input.
+            stub = Process.Start(new ProcessStartInfo("sh", "-c 'python3 \"$0\" " + port + " & cat >/dev/null; kill $!' " + Path.Combine(Repo, "stubs", "licence_server.py"))
+                { UseShellExecute = false, RedirectStandardInput = true });
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+            for (int i = 0; ; i++)
+            {
+                try { new TcpClient("127.0.0.1", port).Close(); return; }
+                catch (SocketException) { if (i == 100) throw; System.Threading.Thread.Sleep(100); }
+            }
+        }
 
         public Site(string rows)
         {

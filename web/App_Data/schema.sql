@@ -50,3 +50,13 @@ CREATE TABLE SystemLable (
   Info TEXT NOT NULL DEFAULT '',
   Content TEXT NOT NULL DEFAULT ''
 );
+-- 模板 Templates/Default 用到的标签；Info 为以 | 分隔的参数
+INSERT INTO SystemLable (Name, Title, Info, Content) VALUES
+  ('SY_HomeNews', 'SY_NewsList_Str', '10|1|1|30|0|yyyy-MM-dd|0|0', ''),
+  ('SY_HomeAbout', 'SY_ContentsInfo', '1|0|0|0', '{PR:WS_Intro}'),
+  ('SY_HomeProducts', 'SY_ProductsList_Str', '0|2|8|10|600|160|120|90|#cccccc|0|0', ''),
+  ('SY_NewsList', 'SY_NewsList', '10|0|0|0|#ff0000|0', ''),
+  ('SY_NewsInfo', 'SY_NewsInfo', '', '<h1>{PR:WS_Title}</h1><div>{PR:WS_AddDate} {PR:WS_Author} {PR:WS_Form}</div><div>{PR:WS_Detail}</div>'),
+  ('SY_Contents', 'SY_Contents_Str', '0', '<h1>{PR:WS_Title}</h1><div>{PR:WS_Detail}</div>'),
+  ('SY_ProductsList', 'SY_ProductsList', '0|12|10|120|90|#cccccc|0', ''),
+  ('SY_ProductsInfo', 'SY_ProductsInfo', '', '<h1>{PR:WS_Title}</h1><img src="{PR:WS_Picture}" alt="" /><div>{PR:WS_Detail}</div>');

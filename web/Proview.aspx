@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="jallaria.Web.UI.Template" %><%= GetTemplate("Proview") %>

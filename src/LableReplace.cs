@@ -42,9 +42,7 @@ namespace jallaria.Web.UI
             /*-----------------------------------------------------------*/
             StringBuilder strWhere = new StringBuilder();
             string topString;
-            // When top is 0 or less, this selects only "top 1" with no column list, which is not a
-            // complete select list, so that case depends on top being positive.
-            if (top <= 0) topString = " top 1 "; else topString = " top " + top + " Article.*,Channel.title as lmtitle";
+            if (top <= 0) topString = " top 1 Article.*,Channel.title as lmtitle"; else topString = " top " + top + " Article.*,Channel.title as lmtitle";
             strWhere.Append(" where Article.IsType='Article'");
             //当ID=0则为指定分类的所有信息（一级栏目显示所有子栏目文章）ID<0则自动获取当前分类ID
             if (classid != 0)
@@ -57,9 +55,9 @@ namespace jallaria.Web.UI
                     // If ID is missing from the query string the value is null, not "", so this
                     // test passes and Convert.ToInt32(null) gives 0. That produces a filter on
                     // ",0,".
-                    if (Request.QueryString["ID"] != "")
+                    if (HttpContext.Current.Request.QueryString["ID"] != "")
                     {
-                        strWhere.Append(" and Article.ClassList like '%," + Convert.ToInt32(Request.QueryString["ID"]) + ",%'");
+                        strWhere.Append(" and Article.ClassList like '%," + Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"]) + ",%'");
                     }
                 }
                 else
@@ -489,18 +487,16 @@ namespace jallaria.Web.UI
             /*-----------------------------------------------------------*/
             StringBuilder strWhere = new StringBuilder();
             string topString;
-            // The same "top 1" case as the article grid: a count of 0 or less leaves no column
-            // list.
-            if (number <= 0) topString = " top 1 "; else topString = " top " + number + " Article.*,Channel.title as lmtitle";
+            if (number <= 0) topString = " top 1 Article.*,Channel.title as lmtitle"; else topString = " top " + number + " Article.*,Channel.title as lmtitle";
             strWhere.Append(" where Article.IsType='Products'");
             //当ID=0则为指定分类的所有信息（一级栏目显示所有子栏目文章）ID<0则自动获取当前分类ID
             if (classid != 0)
             {
                 if (classid < 0)
                 {
-                    if (Request.QueryString["ID"] != "")
+                    if (HttpContext.Current.Request.QueryString["ID"] != "")
                     {
-                        strWhere.Append(" and Article.ClassList like '%," + Convert.ToInt32(Request.QueryString["ID"]) + ",%'");
+                        strWhere.Append(" and Article.ClassList like '%," + Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"]) + ",%'");
                     }
                 }
                 else
@@ -863,7 +859,7 @@ namespace jallaria.Web.UI
                             // every child of a link-type root takes this branch.
                             if (ds.Tables[0].Rows[i]["TypeName"].ToString() == "Link" || int.Parse(ds.Tables[0].Rows[i]["IsOut"].ToString()) == 1)
                             {
-                                sb.Append("><a href=\"" + ds.Tables[0].Rows[i]["OutUrl"] + "\"");
+                                sb.Append("<li><a href=\"" + ds.Tables[0].Rows[i]["OutUrl"] + "\">" + ds1.Tables[0].Rows[j]["title"] + "</a></li>\r\n");
                             }
                             else
                                 sb.Append("<li><a href=\"" + ds.Tables[0].Rows[i]["TypeName"] + "-" + ds1.Tables[0].Rows[j]["id"] + ".aspx\">" + ds1.Tables[0].Rows[j]["title"] + "</a></li>\r\n");
@@ -1077,7 +1073,7 @@ namespace jallaria.Web.UI
                     // stored.
                     if (ds.Tables[0].Rows[j]["ReContent"].ToString()!= "")
                     {
-                        tempString.Append("<div class=\"reply\"><h3><span>2010-8-15 22:13:07</span>管理员答复：</h3>"+ ds.Tables[0].Rows[j]["ReContent"].ToString()+"</div>");
+                        tempString.Append("<div class=\"reply\"><h3><span>" + ds.Tables[0].Rows[j]["ReTime"].ToString() + "</span>管理员答复：</h3>"+ ds.Tables[0].Rows[j]["ReContent"].ToString()+"</div>");
                     }
                     tempString.Append("</dd>");
                     tempString.Append("</dl>");

@@ -95,6 +95,61 @@ namespace jallaria.Tests
         }
 
         /// <summary>
+        /// A whole request whose body is binary, with its content type.
+        /// </summary>
+        public byte[] GetBytes(string page, string query, out string contentType)
+        {
+            var request = new BinaryRequest(page, query);
+            HttpRuntime.ProcessRequest(request);
+            contentType = request.ContentType;
+            return request.Body.ToArray();
+        }
+
+        private class BinaryRequest : SimpleWorkerRequest
+        {
+            public readonly MemoryStream Body = new MemoryStream();
+            public string ContentType;
+
+            private readonly string path;
+
+            public BinaryRequest(string page, string query) : base(page, query, TextWriter.Null)
+            {
+                path = "/" + page;
+            }
+
+            // SimpleWorkerRequest takes what follows a page's first '/' as path info.
+            public override string GetUriPath()
+            {
+                return path;
+            }
+
+            public override string GetFilePath()
+            {
+                return path;
+            }
+
+            public override string GetPathInfo()
+            {
+                return "";
+            }
+
+            public override string GetFilePathTranslated()
+            {
+                return HttpRuntime.AppDomainAppPath + path.Substring(1);
+            }
+
+            public override void SendKnownResponseHeader(int index, string value)
+            {
+                if (index == HeaderContentType) ContentType = value;
+            }
+
+            public override void SendResponseFromMemory(byte[] data, int length)
+            {
+                Body.Write(data, 0, length);
+            }
+        }
+
+        /// <summary>
         /// Runs job while a request for page and query is current.
         /// </summary>
         public string Run(string page, string query, Func<string> job)

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="jallaria.Web.Tools.Http_ImgLoad" %>

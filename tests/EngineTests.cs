@@ -143,6 +143,9 @@ insert into SystemLable (Name, Title, Info, Content) values
             Assert.Contains("<A href=\"proview-5.aspx\">Phone Y lo..</a>", list);
             Assert.DoesNotContain("proview-4", list);
             Assert.EndsWith("<div class=\"page\"><span>1</span> <a href=\"Products-5-p2.aspx\">2</a> </div>", list);
+            string second = host.Render("Products.aspx", "ID=5&Page=2", "{SY_ProPage}");
+            Assert.Contains("<A href=\"proview-4.aspx\">Phone X</a>", second);
+            Assert.EndsWith("<div class=\"page\"><a href=\"Products-5-p1.aspx\">1</a> <span>2</span> </div>", second);
         }
 
         [Fact]

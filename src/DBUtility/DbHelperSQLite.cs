@@ -12,7 +12,7 @@ namespace jallaria.DBUtility
     {
         private static readonly Regex topRegex = new Regex(@"^\s*select\s+top\s+(\d+)\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
-        public static string ToSQLite(string sql)
+        private static string ToSQLite(string sql)
         {
             return topRegex.Replace(sql, "select $2 limit $1");
         }

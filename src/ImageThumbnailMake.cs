@@ -82,7 +82,7 @@ namespace jallaria.Web.UI
 
             try
             {
-                img.Save(HttpContext.Current.Server.MapPath(thumbnailPath));
+                img.Save(HttpContext.Current.Server.MapPath(thumbnailPath), orgnImg.RawFormat);
             }
             catch (Exception e)
             {

@@ -52,10 +52,8 @@ namespace jallaria.Web.UI
                 // so only digits reach the LIKE pattern.
                 if (classid < 0)
                 {
-                    // If ID is missing from the query string the value is null, not "", so this
-                    // test passes and Convert.ToInt32(null) gives 0. That produces a filter on
-                    // ",0,".
-                    if (HttpContext.Current.Request.QueryString["ID"] != "")
+                    // With no ID in the query string there is no class filter.
+                    if (!string.IsNullOrEmpty(HttpContext.Current.Request.QueryString["ID"]))
                     {
                         strWhere.Append(" and Article.ClassList like '%," + Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"]) + ",%'");
                     }
@@ -226,9 +224,7 @@ namespace jallaria.Web.UI
                         TableString.Append(ds.Tables[0].Rows[j]["Daodu"]);
                         TableString.Append("</div>\r\n");
                         TableString.Append("</div>\r\n");
-                        // The break fires after row 12 (j = 11), so no more than 12 rows are
-                        // rendered whatever the page size is.
-                        if (j > 10)
+                        if (j > pageSize)
                         {
                             break;
                         }
@@ -250,7 +246,7 @@ namespace jallaria.Web.UI
                         }
                         TableString.Append("<A href=\"view-" + ds.Tables[0].Rows[j]["id"] + ".aspx\">" + ds.Tables[0].Rows[j]["Title"] + "</a>");
                         TableString.Append("</li>");
-                        if (j > 10)
+                        if (j > pageSize)
                         {
                             break;
                         }
@@ -494,7 +490,7 @@ namespace jallaria.Web.UI
             {
                 if (classid < 0)
                 {
-                    if (HttpContext.Current.Request.QueryString["ID"] != "")
+                    if (!string.IsNullOrEmpty(HttpContext.Current.Request.QueryString["ID"]))
                     {
                         strWhere.Append(" and Article.ClassList like '%," + Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"]) + ",%'");
                     }
@@ -887,17 +883,16 @@ namespace jallaria.Web.UI
             System.Text.StringBuilder classmenu = new System.Text.StringBuilder();
             classmenu.Append("<ul>\r\n");
             System.Data.DataTable tb;
-            // The channel table is cached under a single "classmenu" key whatever Pid and type
-            // are. The first call fills the cache, and later calls within the cache lifetime get
-            // that same table even with other arguments.
-            if (CacheHelp.Get("classmenu") == null)
+            // The channel table is cached for each Pid and type, so channel edits only show up
+            // once the cached entry is gone.
+            if (CacheHelp.Get("classmenu" + Pid + type) == null)
             {
                 tb = cbll.GetList(Pid, type);
-                CacheHelp.Insert("classmenu", tb, 300, 3);
+                CacheHelp.Insert("classmenu" + Pid + type, tb, 300, 3);
             }
             // The table is read back from the cache instead of using tb directly, so a fill and a
             // hit go through the same path.
-            tb = CacheHelp.Get("classmenu") as System.Data.DataTable;
+            tb = CacheHelp.Get("classmenu" + Pid + type) as System.Data.DataTable;
             if (tb.Rows.Count > 0)
             {
                 for (int i = 0; i < tb.Rows.Count;i++ )
@@ -963,6 +958,7 @@ namespace jallaria.Web.UI
             {
                 jallaria.Model.Article model = new jallaria.Model.Article();
                 model = bll.GetModel(id);
+                if (model == null) return url;
                 // ClassList holds the ancestor ids wrapped in commas, e.g. ",1,5,12,". Splitting
                 // gives an empty first and last element, so the loop runs from index 1 to Length-2
                 // and only real ids reach int.Parse.
@@ -980,6 +976,7 @@ namespace jallaria.Web.UI
             {
                 jallaria.Model.Channel model = new jallaria.Model.Channel();
                 model = cbll.GetModel(id);
+                if (model == null) return url;
                 string[] classlist = model.ClassList.ToString().Split(',');
                 for (int i = 1; i < classlist.Length - 1; i++)
                 {

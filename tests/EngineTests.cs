@@ -177,6 +177,7 @@ insert into SystemLable (Name, Title, Info, Content) values
         public void ClassMenuAndGetLiListTheProductClassesUnderTheirParents()
         {
             Assert.Equal("<ul>\r\n" + ClassItems + "</ul>\r\n", host.Render("Products.aspx", "", "{PB_CLASSMENU}"));
+            Assert.Contains("<a href=\"Article-2.aspx\">Company</a>", host.Run("Article.aspx", "", () => new LableReplace().ClassMenu(0, "Article")));
             Assert.Equal(ClassItems, host.Run("Products.aspx", "", () =>
             {
                 var items = new StringBuilder();
@@ -191,6 +192,7 @@ insert into SystemLable (Name, Title, Info, Content) values
             const string path = " >> <a href=\"Article-1.aspx\">News</a> >> <a href=\"Article-2.aspx\">Company</a>";
             Assert.Equal(path, host.Render("Article.aspx", "ID=2", "{PB_NAVBYCID}"));
             Assert.Equal(path, host.Render("view.aspx", "ID=1", "{PB_NAVBYNID}"));
+            Assert.Equal("|", host.Render("view.aspx", "", "{PB_NAVBYNID}|{PB_NAVBYCID}"));
         }
 
         [Fact]
@@ -209,6 +211,35 @@ insert into SystemLable (Name, Title, Info, Content) values
             Assert.Equal("<dl><dt><span>发表时间：" + new System.DateTime(2024, 2, 1, 8, 0, 0) + "</span><b>昵称：</b>amy</dt><dd>hello &lt;b&gt;"
                 + "<div class=\"reply\"><h3><span>" + new System.DateTime(2024, 2, 2, 9, 0, 0) + "</span>管理员答复：</h3>thanks</div></dd></dl>"
                 + "<div class=\"page\"><a href=\"Gbook-p1.aspx\">1</a> <span>2</span> </div>", host.Render("Gbook.aspx", "Page=2", "{PB_LISTMSG}"));
+        }
+    }
+
+    /// <summary>
+    /// Thirteen articles in class 9, listed 13 to a page in both list styles.
+    /// </summary>
+    public class LongList : Site
+    {
+        public LongList() : base(@"
+insert into Article (ClassList, Title) with recursive n(i) as (select 1 union all select i + 1 from n where i < 13) select ',9,', 'Item ' || i from n;
+insert into SystemLable (Name, Title, Info, Content) values
+ ('SY_LongPic', 'SY_NewsList', '13|0|0|1|red|0', ''), ('SY_LongText', 'SY_NewsList', '13|0|0|0|red|0', '');")
+        { }
+    }
+
+    public class LongListTests : IClassFixture<LongList>
+    {
+        private readonly Host host;
+
+        public LongListTests(LongList site)
+        {
+            host = site.Host;
+        }
+
+        [Fact]
+        public void NewsListShowsEveryRowOfAPageAboveTwelve()
+        {
+            foreach (string list in host.Render("Article.aspx", "ID=9", "{SY_LongPic}|{SY_LongText}").Split('|'))
+                Assert.Contains("<A href=\"view-1.aspx\">Item 1</a>", list);
         }
     }
 

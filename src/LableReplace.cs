@@ -16,7 +16,7 @@ namespace jallaria.Web.UI
         private jallaria.BLL.Products probll = new jallaria.BLL.Products();
 
 
-        #region SY_NewsList
+        #region SY_NewsList_Str
         /// <summary>
         /// 获取图片格式信息
         /// </summary>
@@ -454,7 +454,7 @@ namespace jallaria.Web.UI
         #endregion
 
 
-        #region SY_ProInfo ok
+        #region SY_ProductList_Str
         /// <summary>
         /// 产品列表图片格式
         /// </summary>
@@ -593,7 +593,7 @@ namespace jallaria.Web.UI
         }
         #endregion
 
-        #region SY_ProList OK
+        #region SY_ProList
         /// <summary>
         /// 产品列表取文字格式
         /// </summary>
@@ -698,7 +698,7 @@ namespace jallaria.Web.UI
         }
         #endregion
 
-        #region SY_ProuductInfo ok
+        #region SY_ProductInfo
         /// <summary>
         /// 产品内容信息
         /// </summary>
@@ -778,7 +778,7 @@ namespace jallaria.Web.UI
         #endregion
 
 
-        #region NavMenu ok
+        #region NavMenu
         /// <summary>
         /// 网站导航菜单
         /// </summary>
@@ -871,7 +871,7 @@ namespace jallaria.Web.UI
         #endregion
 
 
-        #region ClassMenu ok
+        #region ClassMenu
         /// <summary>
         /// 取栏目列表
         /// </summary>
@@ -915,7 +915,7 @@ namespace jallaria.Web.UI
         }
         #endregion
 
-        #region GetLi ok
+        #region GetLi
         /// <summary>
         /// Appends one list item per child of Pid and recurses into each child before going on to
         /// its next sibling, so descendants come out in depth-first order right under their parent.
@@ -944,7 +944,7 @@ namespace jallaria.Web.UI
         }
         #endregion
 
-        #region GetSite ok
+        #region GetSite
         /// <summary>
         /// 当前位置路径
         /// </summary>

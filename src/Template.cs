@@ -13,7 +13,7 @@ namespace jallaria.Web.UI
 {
     public class Template : BasePage
     {
-        #region get templeta
+        #region get template
         public string GetTemplate(string strPage)
         {
            string strhtml = "";
@@ -168,7 +168,7 @@ namespace jallaria.Web.UI
 
             return temp;
         }
-        #region eval(eval)
+        #region eval
         private string eval(string str)
         {
             string eval = "";

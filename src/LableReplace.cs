@@ -292,8 +292,7 @@ namespace jallaria.Web.UI
             if (page == null) page = "1";
             string strTemplate = Temp.Content.ToString();
 
-            jallaria.Model.Article Temodel = new jallaria.Model.Article();
-            Temodel = bll.GetModel(id);
+            jallaria.Model.Article Temodel = bll.GetModel(id);
             if (Temodel == null)
             {
                 return "没有找到相关数据!";
@@ -372,8 +371,7 @@ namespace jallaria.Web.UI
             if (page == null) page = "1";
             string strTemplate = Temp.Content.ToString();
 
-            jallaria.Model.Article Temodel = new jallaria.Model.Article();
-            Temodel = bll.GetModelByClassId(id);
+            jallaria.Model.Article Temodel = bll.GetModelByClassId(id);
             if (Temodel == null)
             {
                 return "该信息不存在或标签参数错误！";
@@ -431,8 +429,7 @@ namespace jallaria.Web.UI
             string isimg = sz[1].ToString();
             string width = sz[2].ToString();
             string height = sz[3].ToString();
-            jallaria.Model.Article Temodel = new jallaria.Model.Article();
-            Temodel = bll.GetModelByClassId(ClassId);
+            jallaria.Model.Article Temodel = bll.GetModelByClassId(ClassId);
             if (Temodel == null)
             {
                 return "该信息不存在或标签参数错误！";
@@ -717,8 +714,7 @@ namespace jallaria.Web.UI
             if (page == null) page = "1";
             string strTemplate = Temp.Content.ToString();
 
-            jallaria.Model.Article Temodel = new jallaria.Model.Article();
-            Temodel = bll.GetModel(id);
+            jallaria.Model.Article Temodel = bll.GetModel(id);
             if (Temodel == null)
             {
                 return "没有找到相关数据!";
@@ -929,7 +925,7 @@ namespace jallaria.Web.UI
             List<jallaria.Model.Channel> list = cbll.Get_List(Pid, type);
             foreach (jallaria.Model.Channel item in list)
             {
-                if (System.Convert.ToInt32(item.ClassLayer.ToString()) == 1)
+                if (item.ClassLayer == 1)
                 {
                     classmenu.Append("<li>" + sign + "<a href=\"" + item.TypeName + "-" + item.Id + ".aspx\">" + item.Title + "</a></li>\r\n");
                 }
@@ -956,8 +952,7 @@ namespace jallaria.Web.UI
             id = Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"]);
             if (Bytab == "Article")
             {
-                jallaria.Model.Article model = new jallaria.Model.Article();
-                model = bll.GetModel(id);
+                jallaria.Model.Article model = bll.GetModel(id);
                 if (model == null) return url;
                 // ClassList holds the ancestor ids wrapped in commas, e.g. ",1,5,12,". Splitting
                 // gives an empty first and last element, so the loop runs from index 1 to Length-2
@@ -974,8 +969,7 @@ namespace jallaria.Web.UI
             }
             if (Bytab == "Channel")
             {
-                jallaria.Model.Channel model = new jallaria.Model.Channel();
-                model = cbll.GetModel(id);
+                jallaria.Model.Channel model = cbll.GetModel(id);
                 if (model == null) return url;
                 string[] classlist = model.ClassList.ToString().Split(',');
                 for (int i = 1; i < classlist.Length - 1; i++)
@@ -993,11 +987,8 @@ namespace jallaria.Web.UI
         /// </summary>
         private string UrlStr(int id)
         {
-            jallaria.Model.Channel model = new jallaria.Model.Channel();
-            model = cbll.GetModel(id);
-            string s;
-            s = "<a href=\"" + model.TypeName + "-" + model.Id + ".aspx\">" + model.Title.ToString() + "</a>";
-            return s;
+            jallaria.Model.Channel model = cbll.GetModel(id);
+            return "<a href=\"" + model.TypeName + "-" + model.Id + ".aspx\">" + model.Title.ToString() + "</a>";
         }
         #endregion
         #region GetLinks

@@ -172,7 +172,7 @@ namespace jallaria.Web.UI
         private string eval(string str)
         {
             string eval = "";
-            jallaria.Model.SystemLable Temp = new jallaria.Model.SystemLable();
+            jallaria.Model.SystemLable Temp;
             jallaria.BLL.SystemLable sl = new jallaria.BLL.SystemLable();
             try
             {
@@ -323,7 +323,7 @@ namespace jallaria.Web.UI
             string fpath = Request.FilePath.ToString();
             string fname = fpath.Substring(fpath.LastIndexOf("/") + 1);
 
-            jallaria.Model.Article art = new jallaria.Model.Article();
+            jallaria.Model.Article art;
 
             if (fname == "Contents.aspx")
             {

@@ -1036,7 +1036,7 @@ namespace jallaria.Web.UI
         /// 独立的留言系统，如需可应根据栏目调用
         /// </summary>
         /// <returns></returns>
-        public string GeTListMsg()
+        public string GetListMsg()
         {
             int pageSize = 2;  /*取得每页数据条数*/
             int page = 1;

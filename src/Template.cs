@@ -105,9 +105,9 @@ namespace jallaria.Web.UI
 
 
             string strinclude = "";
-            foreach (Match matss in reg[4].Matches(temp))
+            foreach (Match match in reg[4].Matches(temp))
             {
-                strinclude = strinclude + matss.Value.ToString() + "|";
+                strinclude = strinclude + match.Value + "|";
             }
             if (strinclude != "")
             {
@@ -121,9 +121,9 @@ namespace jallaria.Web.UI
                 }
             }
             string strfun = "";
-            foreach (Match mathx in reg[1].Matches(temp))
+            foreach (Match match in reg[1].Matches(temp))
             {
-                strfun = strfun + mathx.Value.ToString() + "|";
+                strfun = strfun + match.Value + "|";
             }
             if (strfun != "")
             {
@@ -131,9 +131,9 @@ namespace jallaria.Web.UI
 
             }
             string strlev = "";
-            foreach (Match mat in reg[2].Matches(temp))
+            foreach (Match match in reg[2].Matches(temp))
             {
-                strlev = strlev + mat.Value.ToString() + "|";
+                strlev = strlev + match.Value + "|";
             }
             if (strlev != "")
             {
@@ -141,9 +141,9 @@ namespace jallaria.Web.UI
             }
 
             string strrc = "";
-            foreach (Match mathc in reg[5].Matches(temp))
+            foreach (Match match in reg[5].Matches(temp))
             {
-                strrc = strrc + mathc.Value.ToString() + "|";
+                strrc = strrc + match.Value + "|";
             }
             if (strrc != "")
             {
@@ -151,9 +151,9 @@ namespace jallaria.Web.UI
             }
 
             string strin = "";
-            foreach (Match matin in reg[0].Matches(temp))
+            foreach (Match match in reg[0].Matches(temp))
             {
-                strin = strin + matin.Groups[0].ToString() + "|";
+                strin = strin + match.Groups[0].ToString() + "|";
             }
 
             string[] sttin = strin.Split('|');
@@ -298,7 +298,7 @@ namespace jallaria.Web.UI
                             strinfo = strinfo.Replace(PB[i].ToString(), "Templates/" + webset.TemplateName);
                             break;
                         case "{PB_LISTMSG}":
-                            strinfo = strinfo.Replace(PB[i].ToString(), new LableReplace().GeTListMsg());
+                            strinfo = strinfo.Replace(PB[i].ToString(), new LableReplace().GetListMsg());
                             break;
                         default:
                             strinfo = strinfo.Replace(PB[i].ToString(), "NOT FIND");

@@ -14,11 +14,11 @@ namespace jallaria.Web.UI
         }
 
         /// <summary>
-        /// 缓存 seconds 秒，priority 为 CacheItemPriority 的值（3 = Normal）
+        /// 缓存 seconds 秒
         /// </summary>
-        public static void Insert(string key, object value, int seconds, int priority)
+        public static void Insert(string key, object value, int seconds, CacheItemPriority priority)
         {
-            HttpRuntime.Cache.Insert(key, value, null, DateTime.Now.AddSeconds(seconds), Cache.NoSlidingExpiration, (CacheItemPriority)priority, null);
+            HttpRuntime.Cache.Insert(key, value, null, DateTime.Now.AddSeconds(seconds), Cache.NoSlidingExpiration, priority, null);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using System.Web;
+using System.Web.Caching;
 namespace jallaria.Web.UI
 {
     /// <summary>
@@ -788,7 +789,7 @@ namespace jallaria.Web.UI
             if (CacheHelp.Get("navmenu") == null)
             {
                 list = GetMenuList();
-                CacheHelp.Insert("navmenu", list, 300, 3);
+                CacheHelp.Insert("navmenu", list, 300, CacheItemPriority.Normal);
 
             }
             sb.Append(CacheHelp.Get("navmenu") as string);
@@ -884,7 +885,7 @@ namespace jallaria.Web.UI
             if (CacheHelp.Get("classmenu" + Pid + type) == null)
             {
                 tb = cbll.GetList(Pid, type);
-                CacheHelp.Insert("classmenu" + Pid + type, tb, 300, 3);
+                CacheHelp.Insert("classmenu" + Pid + type, tb, 300, CacheItemPriority.Normal);
             }
             // The table is read back from the cache instead of using tb directly, so a fill and a
             // hit go through the same path.
